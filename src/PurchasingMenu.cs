@@ -85,7 +85,7 @@ public class PurchasingMenu : MonoBehaviour {
 			flag_value = 0;
 			
 			PlayerPrefs.SetInt("f_value_a",flag_value);
-			countryFlag ();
+			countryFlag_a ();
 
 			Levelsbutton_a.GetComponent<Image> ().sprite = lockImgArcade [flag_value];
 
@@ -426,8 +426,8 @@ public class PurchasingMenu : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Steps side b forward. The stored counter stops at 39, and flag_value rises only while it is
-	/// below 39.
+	/// Steps side b forward. The stored counter stops at 38, the last team, and flag_value rises only
+	/// while it is below 38.
 	/// </summary>
 	public void right_b()
 	{
@@ -435,11 +435,11 @@ public class PurchasingMenu : MonoBehaviour {
 		flag_value = PlayerPrefs.GetInt ("f_value_b");
 		int endValue = PlayerPrefs.GetInt ("country_b");
 		
-		if (endValue < 39)
+		if (endValue < 38)
 		{
 			endValue++;
 			
-			if(flag_value<39)
+			if(flag_value<38)
 			{
 				flag_value++;
 				PlayerPrefs.SetInt("f_value_b",flag_value);
@@ -517,11 +517,11 @@ public class PurchasingMenu : MonoBehaviour {
 		flag_value = PlayerPrefs.GetInt ("f_value_a");
 		int endValue = PlayerPrefs.GetInt ("country_a");
 		
-		if (endValue < 39)
+		if (endValue < 38)
 		{
 			endValue++;
 			
-			if(flag_value<39)
+			if(flag_value<38)
 			{
 				flag_value++;
 				PlayerPrefs.SetInt("f_value_a",flag_value);

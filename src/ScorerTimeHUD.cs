@@ -196,6 +196,7 @@ public class ScorerTimeHUD : MonoBehaviour
 				StartCoroutine(TweenCall("YAxis", half_pannel, -600, 0, 0));
 				hlf_counter++;
 			}
+			if(minutes > 89) GameEnd = true;
 		}
 		score_teamA.text = inGame.score_local.ToString();
 		score_teamB.text = inGame.score_visiting.ToString();
@@ -266,12 +267,12 @@ public class ScorerTimeHUD : MonoBehaviour
 				if (inGame.score_visiting > inGame.score_local)
 				{
 					b1.image.sprite = sprites_Images[0];
-					b1.image.sprite = sprites_Images[1];
+					b2.image.sprite = sprites_Images[1];
 				}
 				else if(inGame.score_visiting < inGame.score_local)
 				{
 					b1.image.sprite = sprites_Images[1];
-					b1.image.sprite = sprites_Images[0];
+					b2.image.sprite = sprites_Images[0];
 				}
 				full_counter++;
 			}
