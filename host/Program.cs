@@ -30,8 +30,8 @@ public static class Program {
 		if (words[0] == "wait") {
 			PlayerLoop.Run(float.Parse(words[1]));
 		} else if (words[0] == "trigger") {
-			var target = Scripts().Where(s => s.gameObject.name == words[1]).ToList();
-			foreach (var script in target) script.GetType().GetMethod("OnTriggerEnter", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)?.Invoke(script, new object[] { script.GetComponent<Collider>() });
+			foreach (var script in Scripts().Where(s => s.gameObject.name == words[1]))
+				script.GetType().GetMethod("OnTriggerEnter", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)?.Invoke(script, new object[] { script.GetComponent<Collider>() });
 		} else if (words[0] == "set") {
 			var name = words[1].Split('.');
 			var script = Scripts().First(s => s.GetType().Name == name[0]);
