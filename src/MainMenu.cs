@@ -24,7 +24,9 @@ public class MainMenu : MonoBehaviour {
 		Heyzap.HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID", Heyzap.HeyzapAds.FLAG_NO_OPTIONS);
 		Heyzap.HZInterstitialAd.fetch();
 
-		// Every menu load resets the saved sound flags to "on", whatever was stored before.
+		// Every menu load turns sound back on and resets the saved sound flags to "on", whatever was
+		// stored before.
+		AudioListener.pause = false;
 		PlayerPrefs.SetInt("SoundOn", 1);
 		PlayerPrefs.SetInt("SoundOff", 0);
 		SoundOn.SetActive(true);

@@ -42,6 +42,10 @@ public class MainMenuTests : HostTest {
 		Assert.Equal((1, 0), (PlayerPrefs.GetInt("SoundOn"), PlayerPrefs.GetInt("SoundOff")));
 		Assert.Equal("SoundOn active text \"\"", Show("SoundOn"));
 		Assert.Equal("SoundOff inactive text \"\"", Show("SoundOff"));
+
+		Run("MainMenu", "soundon", "no");
+		Assert.False(AudioListener.pause);
+		Assert.Equal("SoundOn active text \"\"", Show("SoundOn"));
 	}
 
 	[Fact]
