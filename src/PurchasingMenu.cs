@@ -29,7 +29,7 @@ public class PurchasingMenu : MonoBehaviour {
 	/// Limits Update to showing the same-team warning once. Every button handler resets it to 0 so
 	/// the warning can appear again.
 	/// </summary>
-	int ii;
+	int warningCount;
 	
 	void Start()  {
 		// The left and right handlers call into this object, so the scene must contain an
@@ -50,7 +50,7 @@ public class PurchasingMenu : MonoBehaviour {
 
 			flag_value = PlayerPrefs.GetInt ("f_value_b");
 			countryName ();
-			countryFlag ();
+			countryFlag_b ();
 
 		} else {
 
@@ -59,7 +59,7 @@ public class PurchasingMenu : MonoBehaviour {
 			countryname = "Brazil";
 			flag_value = 0;
 			PlayerPrefs.SetInt("f_value_b",flag_value);
-			countryFlag ();
+			countryFlag_b ();
 
 			Levelsbutton_b.GetComponent<Image> ().sprite = lockImgArcade [flag_value];
 		}
@@ -105,16 +105,16 @@ public class PurchasingMenu : MonoBehaviour {
 	}
 	void Update()
 	{
-		print (ii);
+		print (warningCount);
 		// Trim makes names that differ only by surrounding spaces count as the same team.
 		if (PlayerPrefs.GetString ("country_a_name").Trim () != PlayerPrefs.GetString ("country_b_name").Trim ()) 
 		{
 			ss.SetActive (false);
 		}
-		else if(PlayerPrefs.GetString ("country_a_name").Trim () == PlayerPrefs.GetString ("country_b_name").Trim ()&& ii <1)
+		else if(PlayerPrefs.GetString ("country_a_name").Trim () == PlayerPrefs.GetString ("country_b_name").Trim ()&& warningCount <1)
 		{
 			ss.SetActive (true);
-			ii++;
+			warningCount++;
 		}
 	}
 	void countryName()
@@ -300,7 +300,7 @@ public class PurchasingMenu : MonoBehaviour {
 	/// Same name table as countryName, then shows side b's flag from lockImgArcade at the same
 	/// index.
 	/// </summary>
-	void countryFlag()
+	void countryFlag_b()
 	{
 
 		if (flag_value == 0)
@@ -394,7 +394,7 @@ public class PurchasingMenu : MonoBehaviour {
 	/// </summary>
 	public void left_b()
 	{
-		ii = 0;
+		warningCount = 0;
 		flag_value = PlayerPrefs.GetInt ("f_value_b");
 		int endValue;
 
@@ -418,7 +418,7 @@ public class PurchasingMenu : MonoBehaviour {
 		}
 		
 		countryName ();
-		countryFlag ();
+		countryFlag_b ();
 		CountrySelect_b.text = countryname;
 
 		PlayerPrefs.SetString ("country_b_name", countryname);
@@ -431,7 +431,7 @@ public class PurchasingMenu : MonoBehaviour {
 	/// </summary>
 	public void right_b()
 	{
-		ii = 0;
+		warningCount = 0;
 		flag_value = PlayerPrefs.GetInt ("f_value_b");
 		int endValue = PlayerPrefs.GetInt ("country_b");
 		
@@ -451,7 +451,7 @@ public class PurchasingMenu : MonoBehaviour {
 
 
 		countryName ();
-		countryFlag ();
+		countryFlag_b ();
 		CountrySelect_b.text = countryname;
 		
 		print (flag_value + "," + endValue + countryname); 
@@ -477,7 +477,7 @@ public class PurchasingMenu : MonoBehaviour {
 	
 	public void left_a()
 	{
-		ii = 0;
+		warningCount = 0;
 		flag_value = PlayerPrefs.GetInt ("f_value_a");
 		int endValue;
 		
@@ -508,12 +508,12 @@ public class PurchasingMenu : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Mirrors right_b for side a but has no immediate warning check. Because ii is reset, Update
-	/// shows the warning on the next frame if the names match.
+	/// Mirrors right_b for side a but has no immediate warning check. Because warningCount is reset,
+	/// Update shows the warning on the next frame if the names match.
 	/// </summary>
 	public void right_a()
 	{
-		ii = 0;
+		warningCount = 0;
 		flag_value = PlayerPrefs.GetInt ("f_value_a");
 		int endValue = PlayerPrefs.GetInt ("country_a");
 		
@@ -546,7 +546,7 @@ public class PurchasingMenu : MonoBehaviour {
 	/// </summary>
 	public void playMatch()
 	{
-		ii = 0;
+		warningCount = 0;
 		if (PlayerPrefs.GetString ("country_a_name").Trim() != PlayerPrefs.GetString ("country_b_name").Trim()) 
 		{
 			// Loaded by name, so a scene called "Football_Match" must be in the build.
