@@ -45,17 +45,17 @@ public class ScorerTimeHUD : MonoBehaviour
 	public Button TeamAFlag_Draw,TeamBFlag_Draw;
 	
 	
-	private Text Txt_teamAName,Txt_teamBName;
+	private Text Txt_teamAName_pause,Txt_teamBName_pause;
 	private Text Txt_teamAName_hlf,Txt_teamBName_hlf;
 	private Text Txt_teamAName_draw,Txt_teamBName_draw;
 	private Text Txt_teamAName_End,Txt_teamBName_End;
 	
 	private Text Txt_teamAgoal_hlf,Txt_teamBgoal_hlf;
 	private Text Txt_teamAgoal_End,Txt_teamBgoal_End;
-	private Text Txt_teamAgoal_puse,Txt_teamBgoal_puse;
+	private Text Txt_teamAgoal_pause,Txt_teamBgoal_pause;
 	private Text Txt_teamAgoal_draw,Txt_teamBgoal_draw;
 	
-	private Text TimeMacth;
+	private Text Txt_timeMatch;
 	private string time;
 	public GameObject TimerObj;
 	public  Sprite[] FlagsArcade;
@@ -95,11 +95,11 @@ public class ScorerTimeHUD : MonoBehaviour
 		
 		// Saved indices pick entries of FlagsArcade. A missing key reads as 0, so the array must
 		// hold index 0 and every index that can be saved.
-		int new_score =  PlayerPrefs.GetInt("f_value_a");
-		int new_score2 =  PlayerPrefs.GetInt("f_value_b");
+		int flagIndex_a =  PlayerPrefs.GetInt("f_value_a");
+		int flagIndex_b =  PlayerPrefs.GetInt("f_value_b");
 		
-		TeamA_ff.image.sprite = FlagsArcade[new_score];
-		TeamB_ff.image.sprite =FlagsArcade[new_score2];
+		TeamA_ff.image.sprite = FlagsArcade[flagIndex_a];
+		TeamB_ff.image.sprite =FlagsArcade[flagIndex_b];
 		
 		hlf_counter = 0;
 		full_counter =0;
@@ -108,7 +108,7 @@ public class ScorerTimeHUD : MonoBehaviour
 		score_teamB = TeamBScoreObj.GetComponent<Text>();
 		
 		
-		TimeMacth = TimerObj.GetComponent<Text>();
+		Txt_timeMatch = TimerObj.GetComponent<Text>();
 		
 		Txt_teamAName_draw = TeamAName_draw.GetComponent<Text>();
 		Txt_teamBName_draw = TeamBName_draw.GetComponent<Text>();
@@ -124,12 +124,12 @@ public class ScorerTimeHUD : MonoBehaviour
 		Txt_teamAgoal_End = TeamAgoal_End.GetComponent<Text> ();
 		
 		
-		Txt_teamAgoal_puse = TeamAgoal_puse.GetComponent<Text>();
-		Txt_teamBgoal_puse = TeamBgoal_puse.GetComponent<Text> ();
+		Txt_teamAgoal_pause = TeamAgoal_puse.GetComponent<Text>();
+		Txt_teamBgoal_pause = TeamBgoal_puse.GetComponent<Text> ();
 		
 		
-		Txt_teamAName = TeamAName_pause.GetComponent<Text>();
-		Txt_teamBName = TeamBName_pause.GetComponent<Text> ();
+		Txt_teamAName_pause = TeamAName_pause.GetComponent<Text>();
+		Txt_teamBName_pause = TeamBName_pause.GetComponent<Text> ();
 		
 		Txt_teamAgoal_hlf = TeamAgoal_hlf.GetComponent<Text>();
 		Txt_teamBgoal_hlf = TeamBgoal_hlf.GetComponent<Text>();
@@ -166,12 +166,12 @@ public class ScorerTimeHUD : MonoBehaviour
 			}
 			
 			// Example: timeMatch 125.678 gives 12567, so minutes 2, seconds 5, shown as "02:05".
-			int roundedRestSeconds = (int)(timeMatch * 100);
-			minutes = roundedRestSeconds / (60 * 100);
-			seconds = roundedRestSeconds % (60 * 100) / 100;
+			int hundredths = (int)(timeMatch * 100);
+			minutes = hundredths / (60 * 100);
+			seconds = hundredths % (60 * 100) / 100;
 			time = string.Format("{0:00}:{1:00}", minutes, seconds);
 			GetComponentInChildren<GUIText>().text = time;
-			TimeMacth.text = time.ToString(); 
+			Txt_timeMatch.text = time; 
 			
 			// Half-time opens once, when the clock reaches 45:00. hlf_counter stops it reopening,
 			// because minutes stays above 44 after play resumes.
@@ -183,10 +183,10 @@ public class ScorerTimeHUD : MonoBehaviour
 					gamesound++;
 				}
 				
-				int new_score =  PlayerPrefs.GetInt("f_value_a");
-				int new_score2 =  PlayerPrefs.GetInt("f_value_b");
-				TeamAFlag_hlf.image.sprite = FlagsArcade[new_score];
-				TeamBFlag_hlf.image.sprite =FlagsArcade[new_score2];
+				int flagIndex_a =  PlayerPrefs.GetInt("f_value_a");
+				int flagIndex_b =  PlayerPrefs.GetInt("f_value_b");
+				TeamAFlag_hlf.image.sprite = FlagsArcade[flagIndex_a];
+				TeamBFlag_hlf.image.sprite =FlagsArcade[flagIndex_b];
 				
 				
 				Txt_teamAgoal_hlf.text = inGame.score_local.ToString();
@@ -253,10 +253,10 @@ public class ScorerTimeHUD : MonoBehaviour
 				}
 				
 				
-				int new_score =  PlayerPrefs.GetInt("f_value_a");
-				int new_score2 =  PlayerPrefs.GetInt("f_value_b");
-				TeamAFlag_End.image.sprite = FlagsArcade[new_score];
-				TeamBFlag_End.image.sprite =FlagsArcade[new_score2];
+				int flagIndex_a =  PlayerPrefs.GetInt("f_value_a");
+				int flagIndex_b =  PlayerPrefs.GetInt("f_value_b");
+				TeamAFlag_End.image.sprite = FlagsArcade[flagIndex_a];
+				TeamBFlag_End.image.sprite =FlagsArcade[flagIndex_b];
 				StartCoroutine(TweenCall("YAxis", game_endPannel, -600, 0, 0));
 				
 				Txt_teamBgoal_End.text = inGame.score_visiting.ToString();
@@ -281,14 +281,14 @@ public class ScorerTimeHUD : MonoBehaviour
 			// On a draw this panel opens as well as the end panel. matchDraw keeps it to one
 			// opening.
 			if(inGame.score_local == inGame.score_visiting && matchDraw < 1){
-				int new_score =  PlayerPrefs.GetInt("f_value_a");
-				int new_score2 =  PlayerPrefs.GetInt("f_value_b");
-				TeamAFlag_Draw.image.sprite = FlagsArcade[new_score];
-				TeamBFlag_Draw.image.sprite =FlagsArcade[new_score2];
+				int flagIndex_a =  PlayerPrefs.GetInt("f_value_a");
+				int flagIndex_b =  PlayerPrefs.GetInt("f_value_b");
+				TeamAFlag_Draw.image.sprite = FlagsArcade[flagIndex_a];
+				TeamBFlag_Draw.image.sprite =FlagsArcade[flagIndex_b];
 				Txt_teamBgoal_draw.text = inGame.score_visiting.ToString();
 				Txt_teamAgoal_draw.text = inGame.score_local.ToString() ;
-				Txt_teamAName_draw.text = PlayerPrefs.GetString("country_a_name").ToString();
-				Txt_teamBName_draw.text = PlayerPrefs.GetString("country_b_name").ToString();
+				Txt_teamAName_draw.text = PlayerPrefs.GetString("country_a_name");
+				Txt_teamBName_draw.text = PlayerPrefs.GetString("country_b_name");
 				StartCoroutine(TweenCall("YAxis", game_drawPannel, -600, 0, 0));
 				matchDraw++;
 			}
@@ -322,21 +322,21 @@ public class ScorerTimeHUD : MonoBehaviour
 		if(UnityEngine.Advertisements.Advertisement.IsReady()){
 			UnityEngine.Advertisements.Advertisement.Show();
 		}
-		Txt_teamAgoal_puse.text = inGame.score_local.ToString();
-		Txt_teamBgoal_puse.text =  inGame.score_visiting.ToString();
+		Txt_teamAgoal_pause.text = inGame.score_local.ToString();
+		Txt_teamBgoal_pause.text =  inGame.score_visiting.ToString();
 		Game_Paused = true;
 		StartCoroutine(TweenCall("YAxis", PausePannel, -600, 0, 0));
 		
-		Txt_teamAName.text = PlayerPrefs.GetString("country_a_name");
-		Txt_teamBName.text = PlayerPrefs.GetString("country_b_name");
+		Txt_teamAName_pause.text = PlayerPrefs.GetString("country_a_name");
+		Txt_teamBName_pause.text = PlayerPrefs.GetString("country_b_name");
 		
 		
 		
-		int new_score =  PlayerPrefs.GetInt("f_value_a");
-		int new_score2 =  PlayerPrefs.GetInt("f_value_b");
+		int flagIndex_a =  PlayerPrefs.GetInt("f_value_a");
+		int flagIndex_b =  PlayerPrefs.GetInt("f_value_b");
 		
-		flag_a.image.sprite = FlagsArcade[new_score];
-		flag_b.image.sprite =FlagsArcade[new_score2];
+		flag_a.image.sprite = FlagsArcade[flagIndex_a];
+		flag_b.image.sprite =FlagsArcade[flagIndex_b];
 	}
 	
 	
