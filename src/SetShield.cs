@@ -10,10 +10,10 @@ public class SetShield : MonoBehaviour {
 		
 		// The key named by localOrVisiting holds a team name. The shield loads from
 		// Resources/Textures/Shield_<name>.
-		string name = PlayerPrefs.GetString(localOrVisiting);
-		Sprite myTexture = Resources.Load<Sprite>("Textures/Shield_" + name);
+		string teamName = PlayerPrefs.GetString(localOrVisiting);
+		Sprite shield = Resources.Load<Sprite>("Textures/Shield_" + teamName);
 		SpriteRenderer renderer = (SpriteRenderer) this.renderer;
-		renderer.sprite = myTexture;
+		renderer.sprite = shield;
 		
 	}
 	
