@@ -26,11 +26,7 @@ public class MainMenu : MonoBehaviour {
 
 		// Every menu load turns sound back on and resets the saved sound flags to "on", whatever was
 		// stored before.
-		AudioListener.pause = false;
-		PlayerPrefs.SetInt("SoundOn", 1);
-		PlayerPrefs.SetInt("SoundOff", 0);
-		SoundOn.SetActive(true);
-		SoundOff.SetActive(false);
+		soundoff ();
 
 		// Each tween starts after its coroutine wait plus its LeanTween delay, so Play moves at
 		// 0.8s, Share at 1.6s, Quit at 2.3s, More at 3.3s, and Rate and both sound buttons at
